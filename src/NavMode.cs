@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public enum NavMode {
+	
+	Third,
+	Cockpit,
+	None
+}

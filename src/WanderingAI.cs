@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public enum AIState {
+	
+	Idle,
+
+	Patrol,
+
+	Attacking,
+
+	TurnPosition
+}
+
+public enum TargetBehavior {
+	
+	Static,
+
+	Moving,
+
+	Flying
+}
+
+public struct DamagePackage {
+	public int Damage;
+	
+	public GameObject Owner;
+}
