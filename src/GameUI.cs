@@ -218,8 +218,8 @@ public class GameUI : MonoBehaviour
                 if (play.GetComponent<WeaponController>())
                     play.GetComponent<WeaponController>().enabled = false;
 
-                if (play.GetComponent<RadarSystem>())
-                    play.GetComponent<RadarSystem>().enabled = false;
+                if (play.GetComponent<RadarSystemMy>())
+                    play.GetComponent<RadarSystemMy>().enabled = false;
 
                 if (PlayerPrefs.GetInt("acceleration") == 0)
                 {
@@ -260,8 +260,8 @@ public class GameUI : MonoBehaviour
         if (play.GetComponent<WeaponController>())
             play.GetComponent<WeaponController>().enabled = true;
 
-        if (play.GetComponent<RadarSystem>())
-            play.GetComponent<RadarSystem>().enabled = true;
+        if (play.GetComponent<RadarSystemMy>())
+            play.GetComponent<RadarSystemMy>().enabled = true;
 
     }
 

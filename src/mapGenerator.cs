@@ -165,5 +165,7 @@ public class mapGenerator : MonoBehaviour {
 
     public void DeleteBuildings()
     {
+        for (int i = 0; i < transform.childCount; i++)
+            Destroy(transform.GetChild(i).gameObject);
     }
 }

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MouseLock : MonoBehaviour
+{
+    public static bool MouseLocked;
+}
