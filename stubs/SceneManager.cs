@@ -57,7 +57,7 @@ namespace UnityEngine.SceneManagement
         {
             foreach (MonoBehaviour m in objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList())
             {
-                if (!m.enabled || m.destroyed || m.started != !starting) continue;
+                if (!m.enabled || m.destroyed || m.started == starting) continue;
                 m.started = true;
                 m.Send(message);
             }
