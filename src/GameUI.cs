@@ -139,7 +139,7 @@ public class GameUI : MonoBehaviour
                     // The player may be replaced, so look it up again. The HUD refreshes from the
                     // next call.
                     play = (PlayerController)FindObjectOfType(typeof(PlayerController));
-                    weapon = play.GetComponent<WeaponController>();
+                    if (play) weapon = play.GetComponent<WeaponController>();
                 }
                 break;
             case 1:
@@ -209,16 +209,16 @@ public class GameUI : MonoBehaviour
                 // Pausing always mutes. ResumeGame unmutes only if the sound setting is on.
                 master.SetFloat("volume", -79f);
 
-                if (play.GetComponent<Indicator>())
+                if (play && play.GetComponent<Indicator>())
                     play.GetComponent<Indicator>().enabled = false;
 
-                if (play.GetComponent<ModernIndicator>())
+                if (play && play.GetComponent<ModernIndicator>())
                     play.GetComponent<ModernIndicator>().enabled = false;
 
-                if (play.GetComponent<WeaponController>())
+                if (play && play.GetComponent<WeaponController>())
                     play.GetComponent<WeaponController>().enabled = false;
 
-                if (play.GetComponent<RadarSystemMy>())
+                if (play && play.GetComponent<RadarSystemMy>())
                     play.GetComponent<RadarSystemMy>().enabled = false;
 
                 if (PlayerPrefs.GetInt("acceleration") == 0)
@@ -251,16 +251,16 @@ public class GameUI : MonoBehaviour
             master.SetFloat("volume", 0f);
         }
 
-        if (play.GetComponent<Indicator>())
+        if (play && play.GetComponent<Indicator>())
             play.GetComponent<Indicator>().enabled = true;
 
-        if (play.GetComponent<ModernIndicator>())
+        if (play && play.GetComponent<ModernIndicator>())
             play.GetComponent<ModernIndicator>().enabled = true;
 
-        if (play.GetComponent<WeaponController>())
+        if (play && play.GetComponent<WeaponController>())
             play.GetComponent<WeaponController>().enabled = true;
 
-        if (play.GetComponent<RadarSystemMy>())
+        if (play && play.GetComponent<RadarSystemMy>())
             play.GetComponent<RadarSystemMy>().enabled = true;
 
     }

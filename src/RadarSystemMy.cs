@@ -20,9 +20,9 @@ public class RadarSystemMy : MonoBehaviour {
 		}
 	    
 		
-		for(int i = 0; i < (enemylist.Length); i++)
+		for(int i = 0; i < (imageCompassPoints.Length); i++)
 		{
-			if(enemylist[i]!=null){
+			if(i < enemylist.Length && enemylist[i]!=null){
 				
 				float distX = (player.transform.position.x - enemylist[i].transform.position.x);
 				
@@ -30,6 +30,7 @@ public class RadarSystemMy : MonoBehaviour {
 				
 				float dist = Mathf.Sqrt(distX * distX + distY * distY);
 
+				imageCompassPoints[i].transform.localScale = new Vector3(1,1,1);
 				if(dist < 2000)
 					imageCompassPoints[i].transform.localPosition = new Vector2(-distX,-distY) * 0.05f;
 				else{

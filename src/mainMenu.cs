@@ -47,7 +47,7 @@ public class mainMenu : MonoBehaviour {
 		modernWardestroyed.text = "Destroyed: " + PlayerPrefs.GetInt ("gamekilled");
 		modernWarscore.text = "Score: " + PlayerPrefs.GetInt ("gamescore");
 
-		if (PlayerPrefs.GetInt ("sound") == 1) {
+		if (PlayerPrefs.GetInt ("sound", 1) == 1) {
 
 			soundOnOff.sprite = soundOn;
 			master.SetFloat ("volume", 0);

@@ -312,7 +312,7 @@ namespace UnityEngine
     {
         public static Dictionary<string, object> values = new Dictionary<string, object>();
         static T Get<T>(string key, T unset) => values.TryGetValue(key, out object v) ? (T)v : unset;
-        public static int GetInt(string key) => Get(key, 0);
+        public static int GetInt(string key, int defaultValue = 0) => Get(key, defaultValue);
         public static float GetFloat(string key) => Get(key, 0f);
         public static string GetString(string key) => Get(key, "");
         public static void SetInt(string key, int value) => values[key] = value;

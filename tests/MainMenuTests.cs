@@ -29,8 +29,7 @@ public class MainMenuTests : Play
     [Fact]
     public void SoundToggleInMenuAndInFlight()
     {
-        // The first start saves sound on after the menu has shown it off.
-        Do("press Menu SoundToggle");
+        // The first start shows and plays the sound on that it saves.
         Assert.Equal(("soundOn", 1, 0f), (Sprite("sound"), PlayerPrefs.GetInt("sound"), Volume()));
         Do("press Menu SoundToggle");
         Assert.Equal(("soundOff", 0, -79f), (Sprite("sound"), PlayerPrefs.GetInt("sound"), Volume()));

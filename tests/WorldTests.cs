@@ -87,6 +87,12 @@ public class WorldTests : Play
         Assert.Equal(new Vector3(200, 200, 0), blip1.localPosition);
         Do("frames 20");
         Assert.Equal(2, Get<RadarSystemMy>("Fighter_v2").enemylist.Length);
+
+        // More enemies than blips: the list is still read.
+        Object.Instantiate(GameObject.Find("Enemy2"), Vector3.zero, Quaternion.identity);
+        Object.Instantiate(GameObject.Find("Enemy2"), Vector3.zero, Quaternion.identity);
+        Do("frames 20", "hit Enemy2 20", "frames 20");
+        Assert.Equal(3, Get<RadarSystemMy>("Fighter_v2").enemylist.Length);
     }
 
     [Fact]
