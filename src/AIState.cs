@@ -1,0 +1,10 @@
+public enum AIState {
+	
+	Idle,
+
+	Patrol,
+
+	Attacking,
+
+	TurnPosition
+}

@@ -1,0 +1,8 @@
+public enum TargetBehavior {
+	
+	Static,
+
+	Moving,
+
+	Flying
+}
