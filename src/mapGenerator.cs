@@ -107,7 +107,7 @@ public class mapGenerator : MonoBehaviour {
     public void Reposition()
     {
         for (int i = 0; i < blocks.Length; i++) freeblock[i] = 0;
-        for (int i = 0; i < 60; i++) freepos[i] = 0;
+        for (int i = 0; i < freepos.Length; i++) freepos[i] = 0;
 
         for (int i = 0; i < blocks.Length; i++)
         {

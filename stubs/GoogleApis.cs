@@ -1,5 +1,5 @@
 // Stand-ins for the ads SDK and Google Play services types that the vendored interfaces in src/ name.
-// Empty: no job calls those interfaces.
+// Empty: nothing calls those interfaces.
 namespace GoogleMobileAds.Api
 {
     public class AdSize { }
